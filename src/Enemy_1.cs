@@ -76,7 +76,7 @@ public class Enemy_1 : MonoBehaviour {
         if (other.gameObject.tag == "Brick")
         {
             Brick mBrick = other.gameObject.GetComponent<Brick>();
-            if (mBrick.mTYPE_BRICK == TYPE_BRICK.NORMAL)
+            if (mBrick.mTYPE_BRICK == TYPE_BRICK.BRICK)
             {
                 if (UnityEngine.Random.Range(0, 5) == 0)
                 {

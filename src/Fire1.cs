@@ -94,9 +94,9 @@ public class Fire1 : MonoBehaviour
         if (other.gameObject.tag == "Brick")
         {
             Brick mBrick = other.gameObject.GetComponent<Brick>();
-            // Clay is removed along with the shot; stone only stops the shot and shows the hit
+            // A brick is removed along with the shot; stone only stops the shot and shows the hit
             // effect.
-            if (mBrick.mTYPE_BRICK == TYPE_BRICK.CLAY)
+            if (mBrick.mTYPE_BRICK == TYPE_BRICK.BRICK)
             {
                 mBrick.BrickDestroy();
                 Destroy(other.gameObject);

@@ -81,7 +81,7 @@ public class Fire2 : MonoBehaviour {
 		// the brick type.
 		if (other.gameObject.tag == "Brick") {
 			Brick mBrick = other.gameObject.GetComponent<Brick> ();
-			if (mBrick.mTYPE_BRICK == TYPE_BRICK.NORMAL) {
+			if (mBrick.mTYPE_BRICK == TYPE_BRICK.BRICK) {
 				mBrick.BrickDestroy ();
 				GameObject.Destroy (other.gameObject);
 			} else if (mBrick.mTYPE_BRICK == TYPE_BRICK.STONE) {
