@@ -30,8 +30,9 @@ public class Enemy_3 : MonoBehaviour
 	{
 		mManagerEnemy_3 = FindObjectOfType<ManagerEnemy_3> ();
 
-		// Random.Range(0, 1) always returns 0, so this branch runs only when MAX_HASITEM equals 0.
-		if (Random.Range (0, 1) == Constant.MAX_HASITEM) {
+		// Random.Range with ints excludes the upper bound, so an item is carried 1 time in
+		// MAX_HASITEM.
+		if (Random.Range (0, Constant.MAX_HASITEM) == 0) {
 			isHasItem = true;
 			StartCoroutine (unActiveLed ());
 		}

@@ -36,3 +36,37 @@ public static class Game
 		return UnityEngine.Object.FindObjectOfType<T> ();
 	}
 }
+
+/// <summary>
+/// Level helpers: start a level as a chosen item does, and aim the player's shell at a tank.
+/// </summary>
+public static class Level
+{
+	public static ManagerPlayer Start (int level)
+	{
+		ManagerGame.restart (level);
+		Game.Start ("Level_" + level);
+		return Game.Find<ManagerPlayer> ();
+	}
+
+	public static T[] All<T> () where T : Component
+	{
+		return UnityHost.LiveComponents (typeof(T)).ConvertAll (c => (T)c).ToArray ();
+	}
+
+	/// <summary>
+	/// Puts the player (facing up) 1.5 below a frozen tank and fires.
+	/// </summary>
+	public static void Shoot (Transform tank, ManagerPlayer player)
+	{
+		player.transform.position = tank.position - new Vector3 (0, 1.5f, 0);
+		player.Fire ();
+		Game.Wait (0.3f);
+	}
+
+	public static Vector3 Heading (Transform transform)
+	{
+		double radians = transform.eulerAngles.z * Math.PI / 180;
+		return new Vector3 (-(float)Math.Sin (radians), (float)Math.Cos (radians), 0);
+	}
+}
