@@ -180,7 +180,7 @@ public static class Scenes
 		viewport.bottomRight = Make ("BottomRight", canvas.transform, half, -half).transform;
 		viewport.fullSize = 6.5f;
 
-		GameObject left = Ui ("Left", canvas.transform, 100, 100);
+		GameObject left = Ui ("LeftColumn", canvas.transform, 100, 100);
 		left.AddComponent<ResizeLeft> ().percent = 80;
 		GameObject level = Ui ("BG_Level", left.transform, 200, 60);
 		Text txtLevel = Ui ("CounterLevel", level.transform, 200, 60).AddComponent<Text> ();
@@ -197,7 +197,7 @@ public static class Scenes
 		stick.AddComponent<CircleCollider2D> ();
 		stick.AddComponent<Controller> ();
 
-		GameObject right = Ui ("Right", canvas.transform, 100, 100);
+		GameObject right = Ui ("RightColumn", canvas.transform, 100, 100);
 		right.AddComponent<ResizeRight> ().percent = 80;
 		GameObject soundButton = Ui ("Sound", right.transform, 100, 100);
 		Ui ("Checkmark", Ui ("Background", soundButton.transform, 100, 100).transform, 100, 100);

@@ -13,9 +13,16 @@ public static class Game
 {
 	public static StringWriter Log;
 
-	public static void Start (string scene)
+	/// <summary>
+	/// Loads the scene on a fresh engine; setup runs first, as a saved game or a device would.
+	/// </summary>
+	public static void Start (string scene, Action setup = null)
 	{
 		UnityHost.Reset ();
+		Screen.SetResolution (1280, 720, false);
+		if (setup != null) {
+			setup ();
+		}
 		UnityHost.SceneBuilder = Scenes.Build;
 		UnityEngine.Random.InitState (1);
 		Log = new StringWriter ();
