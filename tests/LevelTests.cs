@@ -59,6 +59,11 @@ public class LevelTests
 		Game.Wait (0.1f);
 		Vector3 flight = shell.transform.position - start;
 		Assert.True (flight.x * heading.x + flight.y * heading.y > 0.3f);
+
+		bool horizontal = Mathf.Abs (Level.Heading (enemy.transform).x) > 0.5f;
+		enemy.transform.position = new Vector3 (-6.5f, 0, 0);
+		Game.Wait (2f / 60);
+		Assert.NotEqual (horizontal, Mathf.Abs (Level.Heading (enemy.transform).x) > 0.5f);
 	}
 
 	[Fact]

@@ -67,6 +67,18 @@ public class ShotTests
 	}
 
 	[Fact]
+	public void AThirdKindTankCanCarryAnItemToo ()
+	{
+		Level.Start (1);
+		GameObject prefab = Game.Find<ManagerEnemy_3> ().Enemy;
+		bool carried = false;
+		for (int i = 0; i < 30 && !carried; i++) {
+			carried = Object.Instantiate (prefab, Vector3.zero, prefab.transform.rotation).GetComponent<Enemy_3> ().getHasItem ();
+		}
+		Assert.True (carried);
+	}
+
+	[Fact]
 	public void EnemyShellsBreakBricksFourBreaksStoneAndTheEagleEndsTheGame ()
 	{
 		Level.Start (1);
