@@ -275,7 +275,7 @@ public static class Scenes
 		Box<Fire_Enemy_4> (fireEnemy4, 0.2f).moveSpeed = 4;
 		fireEnemy4.GetComponent<Fire_Enemy_4> ().ParticleSystem_Fire_Enemy = explosion;
 
-		GameObject tank1 = Tank ("Enemy_1");
+		GameObject tank1 = Prefab (Make ("Enemy_1", null, 0, 0, "Enemy_1"));
 		Enemy_1 enemy1 = Box<Enemy_1> (tank1, 0.9f);
 		enemy1.Led = Inactive ("Led", tank1.transform);
 		enemy1.PositionFire = Make ("PositionFire", tank1.transform, 0, 0.7f);
@@ -285,7 +285,7 @@ public static class Scenes
 		enemy1.limitLife = 1;
 		Make ("ManagerEnemy_1", null, 0, 0).AddComponent<ManagerEnemy_1> ().Enemy = tank1;
 
-		GameObject tank2 = Tank ("Enemy_2");
+		GameObject tank2 = Prefab (Make ("Enemy_2", null, 0, 0, "Enemy_2"));
 		Enemy_2 enemy2 = Box<Enemy_2> (tank2, 0.9f);
 		enemy2.Led = Inactive ("Led", tank2.transform);
 		enemy2.PositionFire = Make ("PositionFire", tank2.transform, 0, 0.7f);
@@ -295,7 +295,7 @@ public static class Scenes
 		enemy2.limitLife = 2;
 		Make ("ManagerEnemy_2", null, 0, 0).AddComponent<ManagerEnemy_2> ().Enemy = tank2;
 
-		GameObject tank3 = Tank ("Enemy_3");
+		GameObject tank3 = Prefab (Make ("Enemy_3", null, 0, 0, "Enemy_3"));
 		tank3.AddComponent<CircleCollider2D> ().isTrigger = true;
 		tank3.AddComponent<PointEffector2D> ();
 		Enemy_3 enemy3 = Box<Enemy_3> (tank3, 0.9f);
@@ -307,7 +307,7 @@ public static class Scenes
 		enemy3.limitLife = 3;
 		Make ("ManagerEnemy_3", null, 0, 0).AddComponent<ManagerEnemy_3> ().Enemy = tank3;
 
-		GameObject tank4 = Tank ("Enemy_4");
+		GameObject tank4 = Prefab (Make ("Enemy_4", null, 0, 0, "Enemy_4"));
 		Enemy_4 enemy4 = Box<Enemy_4> (tank4, 0.9f);
 		enemy4.Led = Inactive ("Led", tank4.transform);
 		enemy4.Point = new GameObject[] { Make ("Point0", tank4.transform, -0.25f, 0.7f), Make ("Point1", tank4.transform, 0.25f, 0.7f) };
@@ -342,33 +342,21 @@ public static class Scenes
 		managerPlayer.ParticleSystem_Player_Dead = explosion;
 		managerPlayer.ParticleSystem_Eagle_Dead = explosion;
 		managerPlayer.Eagle = eagle;
-		managerPlayer.listFire = new GameObject[] { Shell<Fire1> ("Fire1", explosion), Shell<Fire2> ("Fire2", explosion) };
+		GameObject shell1 = Prefab (Make ("Fire1", null, 0, 0, "Fire"));
+		Fire1 fire1 = Box<Fire1> (shell1, 0.2f);
+		fire1.moveSpeed = 5;
+		fire1.damageOfFire = 1;
+		fire1.ParticleSystem_Fire_Player = explosion;
+		GameObject shell2 = Prefab (Make ("Fire2", null, 0, 0, "Fire"));
+		Fire2 fire2 = Box<Fire2> (shell2, 0.2f);
+		fire2.moveSpeed = 5;
+		fire2.damageOfFire = 2;
+		fire2.ParticleSystem_Fire_Player = explosion;
+		managerPlayer.listFire = new GameObject[] { shell1, shell2 };
 		managerPlayer.txtLife = txtLife;
 		managerPlayer.timeDelayProtectiveRound = 3;
 		managerPlayer.Life = 3;
 		managerPlayer.moveSpeed = 3;
 		managerPlayer.speedUp = 1;
-	}
-
-	static GameObject Tank (string tag)
-	{
-		GameObject tank = Prefab (Make (tag, null, 0, 0, tag));
-		return tank;
-	}
-
-	static GameObject Shell<T> (string name, ParticleSystem explosion) where T : Component
-	{
-		GameObject shell = Prefab (Make (name, null, 0, 0, "Fire"));
-		T fire = Box<T> (shell, 0.2f);
-		if (fire is Fire1) {
-			(fire as Fire1).moveSpeed = 5;
-			(fire as Fire1).damageOfFire = 1;
-			(fire as Fire1).ParticleSystem_Fire_Player = explosion;
-		} else {
-			(fire as Fire2).moveSpeed = 5;
-			(fire as Fire2).damageOfFire = 2;
-			(fire as Fire2).ParticleSystem_Fire_Player = explosion;
-		}
-		return shell;
 	}
 }
