@@ -105,15 +105,12 @@ namespace UnityEngine
 			}
 		}
 
-		static IEnumerable<FieldInfo> SerializedFields (Type type)
+		/// <summary>
+		/// Unity copies a component's public fields; the rest start anew.
+		/// </summary>
+		static FieldInfo[] SerializedFields (Type type)
 		{
-			for (; type != typeof(Component); type = type.BaseType) {
-				foreach (FieldInfo field in type.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (field.IsPublic || field.IsDefined (typeof(SerializeField))) {
-						yield return field;
-					}
-				}
-			}
+			return type.GetFields (BindingFlags.Instance | BindingFlags.Public);
 		}
 
 		public static void Destroy (Object obj)
@@ -345,11 +342,7 @@ namespace UnityEngine
 		internal int mFrame;
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float mSeconds;
 
@@ -357,11 +350,6 @@ namespace UnityEngine
 		{
 			mSeconds = seconds;
 		}
-	}
-
-	[AttributeUsage (AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
 	}
 
 	public sealed class ExecuteInEditMode : Attribute
