@@ -1,6 +1,6 @@
 // The host: starts the game at the Menu scene, as the engine would, then reads commands from
 // standard input, one a line: wait SECONDS, press KEY, hold KEY, release KEY,
-// tap TYPE.METHOD [N]. It ends at the end of input or when the game quits.
+// tap TYPE.METHOD [N], stick X Y, drag X. It ends at the end of input or when the game quits.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -37,6 +37,10 @@ public static class Program
 				UnityHost.KeyUp (Key (words [1]));
 			} else if (words [0] == "tap") {
 				Tap (words [1], words.Length > 2 ? int.Parse (words [2]) : 1);
+			} else if (words [0] == "stick" && words.Length > 2) {
+				Stick (float.Parse (words [1]), float.Parse (words [2]));
+			} else if (words [0] == "drag") {
+				Drag (float.Parse (words [1]));
 			} else {
 				Console.WriteLine ("Unknown command: " + line);
 			}
@@ -64,7 +68,38 @@ public static class Program
 			Console.WriteLine ("No live " + parts [0] + " number " + n);
 			return;
 		}
+		System.Reflection.MethodInfo method = parts.Length > 1 ? type.GetMethod (parts [1], Type.EmptyTypes) : null;
+		if (method == null) {
+			Console.WriteLine ("No method " + target);
+			return;
+		}
 		Console.WriteLine ("Tap " + target);
-		type.GetMethod (parts [1]).Invoke (found [n - 1], null);
+		method.Invoke (found [n - 1], null);
+	}
+
+	/// <summary>
+	/// Holds the joystick's Stick at an offset from its centre, as a finger does; 0 0 lets go.
+	/// </summary>
+	static void Stick (float x, float y)
+	{
+		GameObject stick = GameObject.Find ("Stick");
+		if (stick == null) {
+			Console.WriteLine ("No live Stick");
+			return;
+		}
+		stick.transform.localPosition = new Vector3 (x, y, 0);
+	}
+
+	/// <summary>
+	/// Drags the level list by x pixels, as a finger does.
+	/// </summary>
+	static void Drag (float x)
+	{
+		UIScrollView view = UnityEngine.Object.FindObjectOfType<UIScrollView> ();
+		if (view == null) {
+			Console.WriteLine ("No live UIScrollView");
+			return;
+		}
+		view.Drag (new Vector3 (x, 0, 0));
 	}
 }
