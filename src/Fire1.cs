@@ -238,19 +238,18 @@ public class Fire1 : MonoBehaviour
 
     }
     /// <summary>
-    /// Only axes already moving are updated, so the shot keeps its direction and the sign on those
-    /// axes becomes positive.
+    /// Only axes already moving are updated, so the shot keeps its direction.
     /// </summary>
     public void SetSpeedUp(float speedUp)
     {
         moveSpeed += speedUp;
         if(moveSpeedX!=0)
         {
-            moveSpeedX = moveSpeed;
+            moveSpeedX = moveSpeedX > 0 ? moveSpeed : -moveSpeed;
         }
         if(moveSpeedY !=0)
         {
-            moveSpeedY = moveSpeed;
+            moveSpeedY = moveSpeedY > 0 ? moveSpeed : -moveSpeed;
         }
     }
 }

@@ -77,16 +77,15 @@ public class Fire2 : MonoBehaviour {
 
 	void OnCollisionEnter2D(Collision2D other)
 	{
-		// Normal and stone bricks are treated the same way here; the shell is destroyed whatever
-		// the brick type.
+		// A brick is removed along with the shell; stone only stops the shell and shows the hit
+		// effect.
 		if (other.gameObject.tag == "Brick") {
 			Brick mBrick = other.gameObject.GetComponent<Brick> ();
 			if (mBrick.mTYPE_BRICK == TYPE_BRICK.BRICK) {
 				mBrick.BrickDestroy ();
 				GameObject.Destroy (other.gameObject);
 			} else if (mBrick.mTYPE_BRICK == TYPE_BRICK.STONE) {
-				mBrick.BrickDestroy ();
-				GameObject.Destroy (other.gameObject);
+				createParticleSystem_Fire_Player ();
 			}
 
 			GameObject.Destroy (this.gameObject);
@@ -198,18 +197,17 @@ public class Fire2 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Example: moveSpeed 10 and speedUp 5 give 15, and an axis already moving at -10 becomes +15,
-	/// so call this before SetMove, as createFire does.
+	/// Example: moveSpeed 10 and speedUp 5 give 15, and an axis already moving at -10 becomes -15.
 	/// </summary>
 	public void SetSpeedUp(float speedUp)
 	{
 		moveSpeed += speedUp;
 		if (moveSpeedX != 0) {
-			moveSpeedX = moveSpeed;
+			moveSpeedX = moveSpeedX > 0 ? moveSpeed : -moveSpeed;
 		}
 
 		if (moveSpeedY != 0) {
-			moveSpeedY = moveSpeed;
+			moveSpeedY = moveSpeedY > 0 ? moveSpeed : -moveSpeed;
 		}
 	}
 }

@@ -21,7 +21,7 @@ public class ManagerAudioPlay : MonoBehaviour {
 
 	public void MusicPlayPlay()
 	{
-		playSound (MusicPlay);
+		playMusic (MusicPlay);
 	}
 
 	public void ItemPlay()
@@ -69,7 +69,7 @@ public class ManagerAudioPlay : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Honours the MUSIC key, unlike playSound, which checks SOUND.
+	/// Honours the MUSIC key, where playSound checks SOUND.
 	/// </summary>
 	void playMusic(AudioSource audio)
 	{

@@ -115,6 +115,7 @@ public class ManagerEnemy_1 : MonoBehaviour
             // then.
             if (this.isActiveAndEnabled)
             {
+                isLoopAddEnemy = true;
                 StartCoroutine(LoopAddEnemy());
             }
         }

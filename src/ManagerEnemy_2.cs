@@ -116,6 +116,7 @@ public class ManagerEnemy_2 : MonoBehaviour
             // then.
             if (this.isActiveAndEnabled)
             {
+                isLoopAddEnemy = true;
                 StartCoroutine(LoopAddEnemy());
             }
         }

@@ -114,6 +114,7 @@ public class ManagerEnemy_3 : MonoBehaviour
             // then.
             if (this.isActiveAndEnabled)
             {
+                isLoopAddEnemy = true;
                 StartCoroutine(LoopAddEnemy());
             }
 

@@ -116,6 +116,7 @@ public class ManagerEnemy_4 : MonoBehaviour
             // then.
             if (this.isActiveAndEnabled)
             {
+                isLoopAddEnemy = true;
                 StartCoroutine(LoopAddEnemy());
             }
 

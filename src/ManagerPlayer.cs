@@ -59,24 +59,29 @@ public class ManagerPlayer : MonoBehaviour, IController {
 	ManagerEnemy mManagerEnemy;
 
 	bool isWaitForSecondsReset;
+	Coroutine mUnactiveProtectiveRound;
 
 	//Source move trong Controller
 	void IController.ControllerMove(MOVE mMove)
 	{
 		if (mMove == MOVE.RIGHT) {
 			this.moveSpeedX = moveSpeed;
+			this.moveSpeedY = 0;
 			transform.eulerAngles = new Vector3 (0, 0, -90);
 			mMOVEPlayer = mMove;
 		} else if (mMove == MOVE.LEFT) {
 			this.moveSpeedX = -moveSpeed;
+			this.moveSpeedY = 0;
 			transform.eulerAngles = new Vector3 (0, 0, 90);
 			mMOVEPlayer = mMove;
 		} else if (mMove == MOVE.UP) {
 			this.moveSpeedY = moveSpeed;
+			this.moveSpeedX = 0;
 			transform.eulerAngles = new Vector3 (0, 0, 0);
 			mMOVEPlayer = mMove;
 		} else if (mMove == MOVE.DOWN) {
 			this.moveSpeedY = -moveSpeed;
+			this.moveSpeedX = 0;
 			transform.eulerAngles = new Vector3 (0, 0, 180);
 			mMOVEPlayer = mMove;
 		} else {
@@ -387,7 +392,10 @@ public class ManagerPlayer : MonoBehaviour, IController {
 		mTweenAlpha.delay = timeDelayProtectiveRound - mTweenAlpha.duration;
 		mTweenAlpha.ResetToBeginning ();
 		mTweenAlpha.PlayForward ();
-		StartCoroutine (unactiveProtectiveRound (timeDelayProtectiveRound));
+		if (mUnactiveProtectiveRound != null) {
+			StopCoroutine (mUnactiveProtectiveRound);
+		}
+		mUnactiveProtectiveRound = StartCoroutine (unactiveProtectiveRound (timeDelayProtectiveRound));
 	}
 
 	IEnumerator unactiveProtectiveRound(int timeDelayProtectiveRound)

@@ -27,6 +27,13 @@ public class LevelTests
 		Game.Wait (0.1f);
 		Assert.Equal ("x 5", Game.Find<ManagerGame> ().txtTotalEnemy [1].text);
 		Assert.False (Game.Find<ManagerAudioPlay> ().MusicPlay.isPlaying);
+
+		PlayerPrefs.SetInt ("SOUND", 1);
+		PlayerPrefs.SetInt ("MUSIC", 0);
+		Application.LoadLevel ("Level_2");
+		Game.Wait (0.1f);
+		Assert.True (Game.Find<ManagerAudioPlay> ().GameStart.isPlaying);
+		Assert.False (Game.Find<ManagerAudioPlay> ().MusicPlay.isPlaying);
 	}
 
 	[Fact]

@@ -86,11 +86,11 @@ public class PowerUpTests
 
 		Pick ("Item_Gun", player);
 		player.transform.position = new Vector3 (-3, -3.5f, 0);
-		GameObject stone = GameObject.Find ("Stone");
 		player.Fire ();
 		Assert.Single (Level.All<Fire2> ());
 		Game.Wait (0.5f);
-		Assert.Null (UnityHost.LiveComponents (typeof(Brick)).FirstOrDefault (b => b.transform.position == new Vector3 (-3, -2, 0)));
+		Assert.Empty (Level.All<Fire2> ());
+		Assert.NotNull (UnityHost.LiveComponents (typeof(Brick)).FirstOrDefault (b => b.transform.position == new Vector3 (-3, -2, 0)));
 
 		Pick ("Item_TankLevel2", player);
 		Assert.True (player.TankLevel2.activeSelf);
@@ -116,9 +116,11 @@ public class PowerUpTests
 	public void ProtectRoundShieldsTenSecondsAndShovelStonesTheEagleThirtySeconds ()
 	{
 		ManagerPlayer player = Player ();
-		Game.Wait (3f);
+		Game.Wait (1f);
 		Pick ("Item_ProtectRound", player);
-		Game.Wait (9.8f);
+		Game.Wait (3f);
+		Assert.True (player.ProtectiveRound.activeSelf);
+		Game.Wait (6.8f);
 		Assert.True (player.ProtectiveRound.activeSelf);
 		Game.Wait (0.3f);
 		Assert.False (player.ProtectiveRound.activeSelf);

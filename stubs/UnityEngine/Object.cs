@@ -332,6 +332,11 @@ namespace UnityEngine
 		{
 			return UnityHost.StartCoroutine (this, routine);
 		}
+
+		public void StopCoroutine (Coroutine routine)
+		{
+			UnityHost.StopCoroutine (routine);
+		}
 	}
 
 	public sealed class Coroutine
