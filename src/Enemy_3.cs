@@ -40,10 +40,10 @@ public class Enemy_3 : MonoBehaviour
 		// Below level 19 the circle collider and point effector are removed, so their effect on
 		// nearby bodies only applies from level 19.
 		if (TipLevel19.LEVEL < 19) {
-			CircleCollider2D mCircleCollider2D = (CircleCollider2D)gameObject.GetComponent<CircleCollider2D> ();
+			CircleCollider2D mCircleCollider2D = gameObject.GetComponent<CircleCollider2D> ();
 			Destroy (mCircleCollider2D);
 
-			PointEffector2D mPointEffector2D = (PointEffector2D)gameObject.GetComponent<PointEffector2D> ();
+			PointEffector2D mPointEffector2D = gameObject.GetComponent<PointEffector2D> ();
 			Destroy (mPointEffector2D);
 		}
 	}

@@ -27,7 +27,7 @@ public class ScrollView : MonoBehaviour {
 
 		}
 		Debug.Log("indexGrid = " + indexGrid);
-		UICenterOnChild mUICenterOnChild = (UICenterOnChild) mUIScrollView.GetComponentInChildren <UICenterOnChild>();
+		UICenterOnChild mUICenterOnChild = mUIScrollView.GetComponentInChildren <UICenterOnChild>();
 		mUICenterOnChild.onFinished = new SpringPanel.OnFinished(delegate() {
 		});
 		MyDelegate.RunWailtSecondDelegate (delegate() {
