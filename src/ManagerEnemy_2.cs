@@ -89,10 +89,10 @@ public class ManagerEnemy_2 : MonoBehaviour
 
     private void createEnemy(Vector3 PositionStart)
     {
-        GameObject Enemy1 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
-        Enemy1.transform.SetParent(GrouptEnemy.transform);
-        Enemy_2 mEnemy1 = Enemy1.GetComponent<Enemy_2>();
-        mEnemy1.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
+        GameObject Enemy2 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
+        Enemy2.transform.SetParent(GrouptEnemy.transform);
+        Enemy_2 mEnemy2 = Enemy2.GetComponent<Enemy_2>();
+        mEnemy2.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
 
     }
 

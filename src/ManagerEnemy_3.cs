@@ -88,10 +88,10 @@ public class ManagerEnemy_3 : MonoBehaviour
 
     private void createEnemy(Vector3 PositionStart)
     {
-        GameObject Enemy1 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
-        Enemy1.transform.SetParent(GrouptEnemy.transform);
-        Enemy_3 mEnemy1 = Enemy1.GetComponent<Enemy_3>();
-        mEnemy1.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
+        GameObject Enemy3 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
+        Enemy3.transform.SetParent(GrouptEnemy.transform);
+        Enemy_3 mEnemy3 = Enemy3.GetComponent<Enemy_3>();
+        mEnemy3.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
     }
 
     public void EnemyDead()

@@ -90,10 +90,10 @@ public class ManagerEnemy_4 : MonoBehaviour
 
     private void createEnemy(Vector3 PositionStart)
     {
-        GameObject Enemy1 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
-        Enemy1.transform.SetParent(GrouptEnemy.transform);
-        Enemy_4 mEnemy1 = Enemy1.GetComponent<Enemy_4>();
-        mEnemy1.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
+        GameObject Enemy4 = (GameObject)Instantiate(Enemy, PositionStart, Enemy.transform.rotation);
+        Enemy4.transform.SetParent(GrouptEnemy.transform);
+        Enemy_4 mEnemy4 = Enemy4.GetComponent<Enemy_4>();
+        mEnemy4.setStopMove(mManagerEnemy.getIsStopMoveEnemy());
     }
 
     public void EnemyDead()
