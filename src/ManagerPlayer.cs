@@ -122,7 +122,7 @@ public class ManagerPlayer : MonoBehaviour, IController {
 	
 	// Update is called once per frame
 	void Update () {
-		//Time.timeScale == 0: l u  Game
+		//Time.timeScale == 0: game paused
 		if (Time.timeScale == 0 || ManagerGame.isGameOver || ManagerGame.isPauseGame)
 		{
 			return;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty Player component in Fire.cs, with no behaviour of its own.
+/// Empty Player component with no behaviour of its own.
 /// </summary>
 public class Player : MonoBehaviour {
 
