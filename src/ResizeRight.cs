@@ -2,8 +2,8 @@ using UnityEngine.UI;
 using UnityEngine;
 
 /// <summary>
-/// Scales and stacks the direct children of this panel into the column left beside a square play
-/// area, working in screen pixels; layout runs once in Start, so later screen changes are not
+/// Scales and stacks the direct children of this panel into the right-hand column beside a square
+/// play area, working in screen pixels; layout runs once in Start, so later screen changes are not
 /// followed.
 /// </summary>
 public class ResizeRight : MonoBehaviour
@@ -120,7 +120,7 @@ public class ResizeRight : MonoBehaviour
     {
         float Height = NewHeight / 4;
         float pY = NewHeight / 2;
-        float pX_Orda = pY;
+        float pYRowTop = pY;
         float pX = 0;
 
         foreach (Transform mUI_TypeEnemy in mGameObject.transform)
@@ -130,10 +130,10 @@ public class ResizeRight : MonoBehaviour
 
                 RectTransform rect_Parent = mUI_TypeEnemy.gameObject.GetComponent<RectTransform>();
                 rect_Parent.sizeDelta = new Vector2(NewWidth, Height);
-                pY = pX_Orda - Height / 2;
+                pY = pYRowTop - Height / 2;
                 pX = 0;
                 rect_Parent.anchoredPosition3D = new Vector3(pX, pY, rect_Parent.anchoredPosition3D.z);
-                pX_Orda -= Height;
+                pYRowTop -= Height;
 
                 foreach (Transform mUI_TypeEnemy_ChildItem in mUI_TypeEnemy.gameObject.transform)
                 {
