@@ -7,7 +7,7 @@ public class AudioClick : MonoBehaviour
 	public void CliclPlay()
 	{
 		// SOUND defaults to 1, so the click plays until another value is stored.
-		if(PlayerPrefs.GetInt("SOUND", 1) == 1)
+		if(PlayerPrefs.GetInt(Constant.KEY_SOUND, 1) == 1)
 		{
 			Click.Play ();
 		}

@@ -63,7 +63,7 @@ public class ManagerAudioPlay : MonoBehaviour {
 
 	void playSound(AudioSource audio)
 	{
-		if (PlayerPrefs.GetInt ("SOUND", 1) == 1) {
+		if (PlayerPrefs.GetInt (Constant.KEY_SOUND, 1) == 1) {
 			audio.Play ();
 		}
 	}

@@ -49,7 +49,7 @@ public class ManagerCongratulations : MonoBehaviour
 			// star must hold at least as many entries as the stored star count.
 			star[indexStar].SetActive(true);
 			indexStar++;
-			if(PlayerPrefs.GetInt("SOUND", 1) == 1)
+			if(PlayerPrefs.GetInt(Constant.KEY_SOUND, 1) == 1)
 			{
 				StarAudio.Play();
 			}
